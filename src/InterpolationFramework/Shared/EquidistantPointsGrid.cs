@@ -106,18 +106,17 @@ namespace NumericalData.Interpolation.Data
             ExpressionParser parser = new ExpressionParser();
 
             var results = new List<double>(xPoints.Length);
-            System.Collections.Hashtable variables = new System.Collections.Hashtable();
             foreach (var v in xPoints)
             {
                 var x = (double)v;
-                variables.Add(variableName, x.ToString());
-                var res = parser.Parse(expression, variables);
+                parser.Values.Add(variableName, x);
+                var res = parser.Parse(expression);
                 if(double.IsNaN(res))
                 {
                     throw new Exception((string.Format("Function can't be calculated in {0}", x)));
                 }
                 results.Add(res);
-                variables.Remove(variableName);
+                parser.Values.Remove(variableName);
             }
             Points pts = new Points();
             for (int i = 0; i < xPoints.Length; i++)
