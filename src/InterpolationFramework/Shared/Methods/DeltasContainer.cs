@@ -34,9 +34,8 @@ namespace NumericalData.Interpolation.Data
             if (order == 0)
             {
                 Int32 upperIndex = _offset + pointIndex + 1;
-                Int32 lowerIndex = _offset + pointIndex;
 
-                Double result = _grid.Values[upperIndex].Y - _grid.Values[lowerIndex].Y;
+                Double result = _grid.Values[upperIndex].Y;
                 Save(pointIndex, 0, result);
                 return result;
             }
