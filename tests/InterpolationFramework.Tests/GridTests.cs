@@ -54,7 +54,19 @@ namespace InterpolationFramework.Tests
             Assert.Equal("File has wrong format", error.Message);
         }
 
-        internal static string WriteFile(params string[] lines)
+        [Fact]
+        public void PointsThatAreNotEquidistantGiveNoGridAndNoStep()
+        {
+            var widerGap = EquidistantPointsGrid.ExecuteFromFile(WriteFile("0 1", "1 2", "3 3"));
+            var narrowerGap = new EquidistantPointsGrid(new[] { new[] { 0.0, 1 }, new[] { 1.0, 2 }, new[] { 1.5, 3 }, new[] { 2.0, 4 } });
+
+            Assert.Null(widerGap.Values);
+            Assert.Null(widerGap.Step);
+            Assert.Null(narrowerGap.Values);
+            Assert.Null(narrowerGap.Step);
+        }
+
+        private static string WriteFile(params string[] lines)
         {
             var path = Path.GetTempFileName();
             File.WriteAllLines(path, lines);

@@ -24,7 +24,8 @@ namespace NumericalData.Interpolation.Data
                 pointsGrid = null;
                 _step = null;
             }
-            _step = GetStep(pts);
+            else
+                _step = GetStep(pts);
         }
 
         public EquidistantPointsGrid(Points pts)
@@ -35,7 +36,8 @@ namespace NumericalData.Interpolation.Data
                 pointsGrid = null;
                 _step = null;
             }
-            _step = GetStep(pts);
+            else
+                _step = GetStep(pts);
         }
 
 
@@ -137,7 +139,7 @@ namespace NumericalData.Interpolation.Data
             for (int i = 1; i < values.Count; i++)
             {
                 double currentStep = values[i].X - values[i - 1].X;
-                if (currentStep - step > 0.0000001)
+                if (Math.Abs(currentStep - step) > 0.0000001)
                 {
                     return false;
                 }
