@@ -28,6 +28,7 @@ namespace InterpolationFramework.Tests
             Assert.Equal("Start coordinate shouldn't be greater than stop", reversed.Status);
             Assert.False(notANumber.IsValid);
             Assert.Equal("Function can't be calculated in " + (-1.0), notANumber.Status);
+            Assert.NotEqual(reversed.GetHashCode(), notANumber.GetHashCode());
         }
 
         [Fact]
@@ -64,6 +65,7 @@ namespace InterpolationFramework.Tests
             Assert.Null(widerGap.Step);
             Assert.Null(narrowerGap.Values);
             Assert.Null(narrowerGap.Step);
+            Assert.False(new ExpressionContainer("", "x", 0, 3, widerGap, 1).IsValid);
         }
 
         private static string WriteFile(params string[] lines)

@@ -23,7 +23,7 @@ namespace NumericalData.Interpolation.Data
             _ptsGrid = grid;
             _variableName = name;
 
-            if (_ptsGrid == null)
+            if (_ptsGrid == null || _ptsGrid.Values == null)
             {
                 _status = "Grid is null";
                 _expressionIsValid = false;
@@ -125,7 +125,7 @@ namespace NumericalData.Interpolation.Data
         public override int GetHashCode()
         {
             int hash = 0;
-            hash += _ptsGrid.Count + (int)Math.Abs((_intervalStart * 2)) + (int)Math.Abs((_intervalStop * 0.1)) + _methodOrder + _expression.GetHashCode();
+            hash += (_ptsGrid == null ? 0 : _ptsGrid.Count) + (int)Math.Abs((_intervalStart * 2)) + (int)Math.Abs((_intervalStop * 0.1)) + _methodOrder + _expression.GetHashCode();
             return hash;
         }
     }
