@@ -108,14 +108,13 @@ namespace NumericalData.Interpolation.Data
             ExpressionParser parser = new ExpressionParser();
 
             var results = new List<double>(xPoints.Length);
-            foreach (var v in xPoints)
+            foreach (var x in xPoints)
             {
-                var x = (double)v;
                 parser.Values.Add(variableName, x);
                 var res = parser.Parse(expression);
                 if(double.IsNaN(res))
                 {
-                    throw new Exception((string.Format("Function can't be calculated in {0}", x)));
+                    throw new Exception(string.Format("Function can't be calculated in {0}", x));
                 }
                 results.Add(res);
                 parser.Values.Remove(variableName);

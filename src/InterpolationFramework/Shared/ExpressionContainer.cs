@@ -124,9 +124,7 @@ namespace NumericalData.Interpolation.Data
 
         public override int GetHashCode()
         {
-            int hash = 0;
-            hash += (_ptsGrid == null ? 0 : _ptsGrid.Count) + (int)Math.Abs((_intervalStart * 2)) + (int)Math.Abs((_intervalStop * 0.1)) + _methodOrder + _expression.GetHashCode();
-            return hash;
+            return (_ptsGrid == null ? 0 : _ptsGrid.Count) + (int)Math.Abs(_intervalStart * 2) + (int)Math.Abs(_intervalStop * 0.1) + _methodOrder + _expression.GetHashCode();
         }
     }
 }

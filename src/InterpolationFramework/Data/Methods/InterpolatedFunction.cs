@@ -17,9 +17,8 @@ namespace NumericalData.Interpolation.Data.Methods
         public Points CalculateValues(double[] xValues)
         {
             Points pts = new Points();
-            foreach (var v in xValues)
+            foreach (var value in xValues)
             {
-                var value = (double)v;
                 pts.Add(new Point(value, this.Invoke(value)));
             }
             return pts;

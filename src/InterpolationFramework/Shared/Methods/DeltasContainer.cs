@@ -39,9 +39,7 @@ namespace NumericalData.Interpolation.Data
                 Save(pointIndex, 0, result);
                 return result;
             }
-            Double v1 = GetDelta(pointIndex + 1, order - 1);
-            Double v2 = GetDelta(pointIndex, order - 1);
-            Double res = v1 - v2;
+            Double res = GetDelta(pointIndex + 1, order - 1) - GetDelta(pointIndex, order - 1);
             Save(pointIndex, order, res);
             return res;
         }

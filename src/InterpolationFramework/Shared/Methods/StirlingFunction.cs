@@ -56,11 +56,9 @@ namespace NumericalData.Interpolation.Data.Methods
         private double Ei(double q, int i)
         {
             var res = q / 2.0;
-            double iter;
             for ( var j = 1; j<= i-1; j++ )
             {
-                iter = ((q*q) - (j*j))/((1 + 2*j)*(2 + 2*j));
-                res *= iter;
+                res *= ((q*q) - (j*j))/((1 + 2*j)*(2 + 2*j));
             }
             return res;
         }
