@@ -29,9 +29,9 @@ namespace NumericalData.Interpolation.Data.Methods
             {
                 Console.WriteLine(String.Format("iteration {0}",i));
                 var qe = q*Ei(q,i);
-                var vv = 2*i*Ei(q,i)*(deltas.GetDelta(-i, 2*i - 1) + deltas.GetDelta(-i + 1, 2*i - 1))/2;
-                var vp = qe*deltas.GetDelta(-i,2*i);
-                funcValue += vv + vp;
+                var oddTerm = 2*i*Ei(q,i)*(deltas.GetDelta(-i, 2*i - 1) + deltas.GetDelta(-i + 1, 2*i - 1))/2;
+                var evenTerm = qe*deltas.GetDelta(-i,2*i);
+                funcValue += oddTerm + evenTerm;
             }
             return funcValue;
         }
